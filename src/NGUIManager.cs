@@ -85,11 +85,11 @@ public class NGUIManager : MonoBehaviour
 	public static NGUIManager Instance() 
 	{
 		// Resolved lazily by looking up the object named "NGUICamera"; if that object is missing,
-		// GetComponent is called on null and throws before the error log below is reached.
+		// the error below is logged and null is returned.
 		if (m_Singleton == null) 
 		{
 			GameObject NGUICamera = GameObject.Find("NGUICamera");
-			m_Singleton = (NGUICamera.GetComponent(typeof(NGUIManager))) as NGUIManager;
+			m_Singleton = NGUICamera ? (NGUICamera.GetComponent(typeof(NGUIManager))) as NGUIManager : null;
 			
 			if(!m_Singleton)
 			{
@@ -192,14 +192,14 @@ public class NGUIManager : MonoBehaviour
 	public GameObject GetRunInfoPrefab()
 	{
 		// On first use the relay prefab is hidden and unparented so it stays out of the UI
-		// hierarchy. This method returns relayInfoPrefab, not runInfoPrefab.
+		// hierarchy.
 		if(!relayInfoInitialized)
 		{
 			relayInfoPrefab.SetActive(false);
 			relayInfoPrefab.transform.parent = null;
 			relayInfoInitialized = true;
 		}
-		return relayInfoPrefab;
+		return runInfoPrefab;
 	}
 	
 	public static bool DrawingDialog()
@@ -459,6 +459,7 @@ public class NGUIManager : MonoBehaviour
 			lockedButtonSelection = button;
 			
 			SetSelectedObject(button);
+			StartCoroutine(MonitorSelectionLock());
 			
 			UIButton[] buttons = GetComponentsInChildren<UIButton>(false);
 			foreach(UIButton b in buttons)
@@ -493,14 +494,13 @@ public class NGUIManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The selection is read once before the loop, so if it starts away from the locked button it
-	/// is forced back every frame until unlocked.
+	/// The selection is read every frame, and forced back to the locked button until unlocked.
 	/// </summary>
 	IEnumerator MonitorSelectionLock()
 	{
-		GameObject selected = controllerSelectedObject;
 		while(lockedButtonSelection != null)
-		{			
+		{
+			GameObject selected = controllerSelectedObject;
 			if(selected != lockedButtonSelection)
 			{
 				SetSelectedObject(lockedButtonSelection);

@@ -73,6 +73,8 @@ public class NGUIScreen_Badge : MonoBehaviour {
 	
 	void OnEnable()
 	{
+		// OnEnable runs before Start, so the first opening initializes here.
+		Init();
 		UpdateDecalList();
 	}
 	
@@ -109,9 +111,9 @@ public class NGUIScreen_Badge : MonoBehaviour {
 			
 			PlayerStats pStats = GameState.Instance().mStatsLogic;
 			PlayerCurrentStats pCurrent = GameState.Instance().mStats;
-			// The last entry of decalList is never listed, and decals with no ItemUnlock are
-			// skipped. Either gap makes the list index stop matching decalList.
-			for(int i = 0; i < decalList.Count - 1; i++)
+			// Decals with no ItemUnlock are skipped, which would make the list index stop matching
+			// decalList.
+			for(int i = 0; i < decalList.Count; i++)
 			{
 				Hashtable data = new Hashtable();
 				

@@ -1,0 +1,3 @@
+public class NGUIScreen_Editor : NGUIScreen_Base
+{
+}

@@ -1,0 +1,3 @@
+public class NGUIScreen_GameHud : NGUIScreen_Base
+{
+}

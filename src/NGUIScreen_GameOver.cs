@@ -1,0 +1,3 @@
+public class NGUIScreen_GameOver : NGUIScreen_Base
+{
+}

@@ -1,0 +1,3 @@
+public class NGUIScreen_Leaderboards : NGUIScreen_Base
+{
+}

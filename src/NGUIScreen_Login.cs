@@ -1,0 +1,3 @@
+public class NGUIScreen_Login : NGUIScreen_Base
+{
+}

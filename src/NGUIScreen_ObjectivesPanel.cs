@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class NGUIScreen_ObjectivesPanel : NGUIScreen_Base
+{
+	public GameObject objectivesCenterObj;
+}

@@ -1,0 +1,3 @@
+public class NGUIScreen_Options : NGUIScreen_Base
+{
+}

@@ -1,0 +1,3 @@
+public class NGUIScreen_Player : NGUIScreen_Base
+{
+}

@@ -1,0 +1,3 @@
+public class NGUIScreen_Worlds : NGUIScreen_Base
+{
+}

@@ -1,0 +1,4 @@
+// Stand-in for NGUI's UIButton.
+public class UIButton : UIButtonColor
+{
+}
