@@ -94,7 +94,6 @@ public class MenuTests
 	public void ClosingAScreenGivesBackItsSelection()
 	{
 		NGUIManager menu = Host.Start();
-		GameObject play = GameObject.Find("Play");
 		GameObject options = GameObject.Find("Options");
 		NGUIManager.SetSelectedObject(options);
 		menu.screen_Options.gameObject.SetActive(true);
