@@ -678,8 +678,8 @@ public class NGUIManager : MonoBehaviour
 			{
 				UICamera.currentScheme = UICamera.ControlScheme.Controller;
 				// The old selection comes back only if it is still active and sits under the
-				// topmost screen; otherwise that screen picks its own default.
-				if(lastKeyboardSelectedObject && lastKeyboardSelectedObject.activeInHierarchy && lastKeyboardSelectedObject.transform.IsChildOf(NGUIManager.TopMostScreen().transform))
+				// topmost screen, or no screen is open; otherwise that screen picks its own default.
+				if(lastKeyboardSelectedObject && lastKeyboardSelectedObject.activeInHierarchy && (!NGUIManager.TopMostScreen() || lastKeyboardSelectedObject.transform.IsChildOf(NGUIManager.TopMostScreen().transform)))
 				{
 					SetSelectedObject(lastKeyboardSelectedObject);
 				}

@@ -111,8 +111,7 @@ public class NGUIScreen_Badge : MonoBehaviour {
 			
 			PlayerStats pStats = GameState.Instance().mStatsLogic;
 			PlayerCurrentStats pCurrent = GameState.Instance().mStats;
-			// Decals with no ItemUnlock are skipped, which would make the list index stop matching
-			// decalList.
+			// Decals with no ItemUnlock are skipped; onClickAssignDecal skips them the same way.
 			for(int i = 0; i < decalList.Count; i++)
 			{
 				Hashtable data = new Hashtable();
@@ -170,9 +169,9 @@ public class NGUIScreen_Badge : MonoBehaviour {
 		PlayerStats pStats = GameState.Instance().mStatsLogic;
 		PlayerCurrentStats pCurrent = GameState.Instance().mStats;
 		
-		// The row's object name is read as a decalList index, so it relies on the populator naming
-		// rows by their position.
-		ItemID clickedID = decalList[int.Parse(gobj.name)];
+		// The populator names rows by their position among the listed decals, those with an
+		// ItemUnlock.
+		ItemID clickedID = decalList.FindAll(id => pStats.GetItemUnlock(id) != null)[int.Parse(gobj.name)];
 		ItemUnlock unlocked = pStats.GetItemUnlock(clickedID);
 		
 		if(isRightWing)

@@ -88,6 +88,13 @@ public class MenuTests
 		Host.Frames(1);
 		Assert.Equal("Test Hint!", menu.hintHighlight_Text.text);
 		Assert.True(menu.hintHighlight_Parent.activeSelf);
+
+		// With no screen open, the pad gives the focus back to the hint's OK button.
+		menu.screen_Launch.gameObject.SetActive(false);
+		UICamera.currentScheme = UICamera.ControlScheme.Mouse;
+		Input.SetAxis("Vert", 0f);
+		Host.Frames(1);
+		Assert.Equal(menu.hintHighlight_Ok, NGUIManager.SelectedObject());
 	}
 
 	[Fact]
