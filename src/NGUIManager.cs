@@ -89,7 +89,7 @@ public class NGUIManager : MonoBehaviour
 		if (m_Singleton == null) 
 		{
 			GameObject NGUICamera = GameObject.Find("NGUICamera");
-			m_Singleton = NGUICamera ? (NGUICamera.GetComponent(typeof(NGUIManager))) as NGUIManager : null;
+			m_Singleton = NGUICamera ? NGUICamera.GetComponent(typeof(NGUIManager)) as NGUIManager : null;
 			
 			if(!m_Singleton)
 			{
@@ -304,9 +304,7 @@ public class NGUIManager : MonoBehaviour
 		yield return null;
 		UICamera cam = gameObject.GetComponent(typeof(UICamera)) as UICamera;
 		
-		string MenuAction	= cInput.GetText("MenuAction",1);
-		
-		cam.submitKey0 = cInput.String2Key(MenuAction);
+		cam.submitKey0 = cInput.String2Key(cInput.GetText("MenuAction",1));
 		cam.submitKey1 = cInput.String2Key(cInput.GetText("MenuAction",2));
 	}
 	
@@ -414,8 +412,7 @@ public class NGUIManager : MonoBehaviour
 	/// </summary>
 	static public void DeleteAllChildren(GameObject o)
 	{
-		int s = o.transform.childCount;
-		for( int i = s - 1; i >= 0; i-- )
+		for( int i = o.transform.childCount - 1; i >= 0; i-- )
 		{
 			Destroy(o.transform.GetChild(i).gameObject);
 		}
@@ -500,8 +497,7 @@ public class NGUIManager : MonoBehaviour
 	{
 		while(lockedButtonSelection != null)
 		{
-			GameObject selected = controllerSelectedObject;
-			if(selected != lockedButtonSelection)
+			if(controllerSelectedObject != lockedButtonSelection)
 			{
 				SetSelectedObject(lockedButtonSelection);
 			}
@@ -661,7 +657,7 @@ public class NGUIManager : MonoBehaviour
 	
 	public void SetControllerModeEnabled(bool enabled)
 	{
-		bool isEnabled = ((UICamera.currentScheme == UICamera.ControlScheme.Controller));
+		bool isEnabled = UICamera.currentScheme == UICamera.ControlScheme.Controller;
 		// The selection is also refreshed when controller mode is already on but nothing is
 		// selected, so a gamepad always has a focus.
 		if(enabled != isEnabled || (enabled && SelectedObject() == null))
@@ -706,7 +702,7 @@ public class NGUIManager : MonoBehaviour
 	public static void PushSelectedObject()
 	{
 		GameObject curSel = SelectedObject();
-		UnityEngine.Debug.Log("Push selected object", curSel);
+		Debug.Log("Push selected object", curSel);
 		
 		if(curSel == null)
 		{
