@@ -318,12 +318,10 @@ public class NGUIManager : MonoBehaviour
 		CurrentGameState oldState = mCurrentState;
 		mCurrentState = newState;
 		
-		// With the if written as it is, the deactivate line is the body of the condition. Only
-		// GS_GameOver gives activePanelRoot a new value, so other states only hide the previous
-		// panel.
+		// Only GS_GameOver gives activePanelRoot a new value, so other states only hide the
+		// previous panel.
 		if(activePanelRoot != null)
-		
-		activePanelRoot.SetActive(false);
+			activePanelRoot.SetActive(false);
 		
 		if(newState == CurrentGameState.GS_GameOver)
 		{
